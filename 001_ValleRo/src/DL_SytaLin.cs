@@ -1,0 +1,29 @@
+using System.IO;
+
+namespace ValleRo
+{
+    public class DL_SytaLin
+    {
+    /// <summary>
+    /// Caller owns the returned reader and must dispose it to release the file.
+    /// </summary>
+    public static StreamReader ReadFile(string Path)
+    {
+        System.IO.StreamReader oSR = new System.IO.StreamReader(Path);
+        return oSR;
+    }
+
+    public static string ReadLine(StreamReader oSR)
+    {
+            // At end of file ReadLine returns null, so this call throws.
+            string l = oSR.ReadLine().ToString();
+              return l ;
+    } 
+
+
+    
+
+
+
+          }
+}
