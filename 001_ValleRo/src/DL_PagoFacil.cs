@@ -2,7 +2,7 @@ using System.IO;
 
 namespace ValleRo
 {
-    public class DL_SytaLin
+    public class DL_PagoFacil
     {
     /// <summary>
     /// Caller owns the returned reader and must dispose it to release the file.
