@@ -83,7 +83,8 @@ namespace SqlServerStandIn
         private Result Run(string procedure, Dictionary<string, object> parameters)
         {
             Result result = new Result();
-            switch (procedure.ToLowerInvariant())
+            string name = procedure.ToLowerInvariant();
+            switch (name)
             {
                 case "spcpupdatenumerator":
                     string id = Text(parameters["@NumID"]);
@@ -96,17 +97,17 @@ namespace SqlServerStandIn
                     return result;
                 case "spcpselectobtainnumerator":
                     result.Columns = new[] { new Column("NumNum", typeof(int)) };
-                    foreach (KeyValuePair<string, int> row in Numerador.Where(n => n.Key == Text(parameters["@NumID"])))
-                        result.Rows.Add(new object[] { row.Value });
+                    if (Numerador.TryGetValue(Text(parameters["@NumID"]), out int number))
+                        result.Rows.Add(new object[] { number });
                     break;
                 case "spcpselectcajidbycarid":
                     result.Columns = new[] { new Column("CajID", typeof(int)) };
-                    foreach (KeyValuePair<int, int?> row in Carpeta.Where(c => parameters["@CarID"].Equals(c.Key)))
-                        result.Rows.Add(new object[] { row.Value });
+                    if (parameters["@CarID"] is int carID && Carpeta.TryGetValue(carID, out int? cajID))
+                        result.Rows.Add(new object[] { cajID });
                     break;
                 case "spcpaddrecibopagofacil":
                 case "spcpaddrecibo1pagofacil":
-                    List<object[]> table = procedure.ToLowerInvariant() == "spcpaddrecibopagofacil" ? ReciboPagoFacil : Recibo1PagoFacil;
+                    List<object[]> table = name == "spcpaddrecibopagofacil" ? ReciboPagoFacil : Recibo1PagoFacil;
                     table.Add(Recibo.Select(p => parameters[p.Name]).ToArray());
                     result.Command = Insert;
                     result.Count = 1;
@@ -135,7 +136,8 @@ namespace SqlServerStandIn
 
         private static string Text(object value)
         {
-            return value is string text ? text.TrimEnd() : null;
+            // NULL matches no key.
+            return value is string text ? text.TrimEnd() : "";
         }
     }
 }
