@@ -40,7 +40,7 @@ GO
 
 CREATE PROCEDURE spCPUpdateNumerator @NumID char(3)
 AS
-    UPDATE Numerador SET NumNum = NumNum + 1 WHERE NumID = @NumID;
+    UPDATE Numerador SET NumNum = NumNum + 1 OUTPUT inserted.NumNum WHERE NumID = @NumID;
 GO
 
 CREATE PROCEDURE spCPSelectObtainNumerator @NumID char(3)

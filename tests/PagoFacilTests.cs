@@ -26,6 +26,8 @@ namespace PagoFacil.Tests
         {
             BL_PagoFacil file = new BL_PagoFacil();
             file.Cargar(Sample);
+            // Cargar has let go of the file, so it can be opened for sole use.
+            using (new FileStream(Sample, FileMode.Open, FileAccess.Read, FileShare.None)) { }
 
             Assert.Equal("20240315", file.Cabecera_del_Archivo.Create_Date);
             Assert.Equal("ESTUDIO DE COBRANZAS SA", file.Cabecera_del_Archivo.Client_Name.Trim());
@@ -109,13 +111,13 @@ namespace PagoFacil.Tests
         }
 
         [Fact]
-        public void ReadFile_ReadsLineByLine_AndThrowsPastTheEnd()
+        public void ReadFile_ReadsLineByLine_AndGivesNullAtTheEnd()
         {
             using (StreamReader reader = DL_PagoFacil.ReadFile(Sample))
             {
                 string[] lines = Enumerable.Range(0, 15).Select(i => DL_PagoFacil.ReadLine(reader)).ToArray();
                 Assert.Equal(File.ReadAllLines(Sample), lines);
-                Assert.Throws<NullReferenceException>(() => DL_PagoFacil.ReadLine(reader));
+                Assert.Null(DL_PagoFacil.ReadLine(reader));
             }
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Threading;
 using DalvoZo;
 using QuadeRix;
 using SqlServerStandIn;
@@ -47,11 +48,20 @@ namespace PagoFacil.Tests
         }
 
         [Fact]
-        public void Numerado_UpdateAdvancesAndReturnsTheNewValue_RetrieveOnlyReads()
+        public void Numerado_UpdateAdvancesAndReturnsTheNewValue_EvenWhenCalledAtOnce_RetrieveOnlyReads()
         {
             int before = DL_Numerado.Retrieve("CIB");
             Assert.Equal(before + 1, DL_Numerado.Update("CIB"));
             Assert.Equal(before + 1, DL_Numerado.Retrieve("CIB"));
+            int[] numbers = new int[400];
+            Thread[] threads = Enumerable.Range(0, 4).Select(t => new Thread(() =>
+            {
+                for (int i = t; i < numbers.Length; i += 4)
+                    numbers[i] = DL_Numerado.Update("CIB");
+            })).ToArray();
+            Array.ForEach(threads, thread => thread.Start());
+            Array.ForEach(threads, thread => thread.Join());
+            Assert.Equal(Enumerable.Range(before + 2, numbers.Length), numbers.OrderBy(number => number));
             Assert.Equal(2, DL_Carpeta.Caja(23456));
         }
 

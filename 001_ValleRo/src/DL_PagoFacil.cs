@@ -15,8 +15,8 @@ namespace ValleRo
 
     public static string ReadLine(StreamReader oSR)
     {
-            // At end of file ReadLine returns null, so this call throws.
-            string l = oSR.ReadLine().ToString();
+            // At end of file ReadLine returns null, which the caller gets back.
+            string l = oSR.ReadLine();
               return l ;
     } 
 

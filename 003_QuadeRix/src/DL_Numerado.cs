@@ -23,10 +23,10 @@ namespace QuadeRix
             SqlParameter[] param = new SqlParameter[1];
             param[0] = new SqlParameter("@NumID", SqlDbType.Char, 3);
             param[0].Value = Id;
-            // The increment must run before Retrieve so the returned value is the number just
-            // advanced.
-            results = SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spCPUpdateNumerator", param);
-            return DL_Numerado.Retrieve(Id);
+            // The procedure advances the numerator and gives back its new value in one statement, so
+            // two saves at once never get the same number.
+            results = Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.StoredProcedure, "spCPUpdateNumerator", param));
+            return results;
         }
 
         public static int Retrieve(string Id)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace PagoFacil_Business_Layer
 {
@@ -23,8 +24,8 @@ namespace PagoFacil_Business_Layer
 		}
 
 		/// <summary>
-		/// Input is yyyyMMdd, rebuilt as day/month/year; Convert.ToDateTime reads that with the
-		/// current culture, so a month-first culture swaps day and month or throws.
+		/// Input is yyyyMMdd, rebuilt as day/month/year and read as such whatever the current
+		/// culture.
 		/// </summary>
 		public DateTime ConvertToDateTime(string Cadena)
 		{
@@ -40,7 +41,7 @@ namespace PagoFacil_Business_Layer
 			Fecha = Dia + "/" + Mes + "/" + Ano;
 
 			// Adds 45 minutes; the date part is what ToShortDateString shows.
-			DateTime MyDate = Convert.ToDateTime(Fecha).AddHours(0.75);
+			DateTime MyDate = DateTime.ParseExact(Fecha, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddHours(0.75);
 			
 			return MyDate;
 		}

@@ -41,13 +41,13 @@ namespace PagoFacil_Business_Layer
 		#region Metodos
 
 		/// <summary>
-		/// Summary such as 00001: 12345 - date $ 123.45. It throws if Account_Number is not a whole
-		/// number that fits in an Int32, so 21 digits with a high value fail.
+		/// Summary such as 00001: 12345 - date $ 123.45. Account_Number is read as a decimal, which
+		/// holds all of its 21 digits.
 		/// </summary>
 		public override string ToString()
 		{
 			return	_Detalle_01_Inf_Det.Record_Sequence + ": "
-					+ _Conversion.ConvertToInt32(_Detalle_01_Inf_Det.Account_Number).ToString() + " - "
+					+ System.Convert.ToDecimal(_Detalle_01_Inf_Det.Account_Number).ToString() + " - "
 				+ _Conversion.ConvertToDateTime(_Detalle_01_Inf_Det.Payment_Day).ToShortDateString() + " $ "
                 + _Conversion.ConvertToDouble(_Detalle_01_Inf_Det.Amount);
 		}

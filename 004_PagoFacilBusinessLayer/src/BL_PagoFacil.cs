@@ -60,15 +60,14 @@ namespace PagoFacil_Business_Layer
 		/// <summary>
 		/// The first line is read as the file header, and batch, detail and trailer lines follow
 		/// until the first line whose code is not 3, 5, 6, 7 or 8. Empty lines or early end of file
-		/// make Substring or ReadLine fail.
+		/// make Substring or ReadLine fail. The file is closed however Cargar ends.
 		/// </summary>
 		public void Cargar(string Path)
 		{
-			StreamReader sr;
 			string linea;
 			int indice_lote=0;
 
-			sr = this.ReadFile(Path);
+			using StreamReader sr = this.ReadFile(Path);
 
 			BL_BATCH oBATCH;
 			BL_DET oDET;

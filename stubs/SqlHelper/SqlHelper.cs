@@ -1,5 +1,5 @@
 // Stand-in for SqlHelper of the Data Access Application Block (Microsoft.ApplicationBlocks.Data),
-// which no package registry serves. It holds only the three members the data layer calls; each
+// which no package registry serves. It holds only the four members the data layer calls; each
 // opens its own connection and runs the stored procedure on the server for real.
 using System;
 using System.Data;
@@ -15,6 +15,19 @@ namespace Microsoft.ApplicationBlocks.Data
 
         public static int ExecuteNonQuery(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
+            return (int)Execute(connectionString, commandType, commandText, commandParameters, command => command.ExecuteNonQuery());
+        }
+
+        /// <summary>
+        /// The first column of the first row, or null when there is none.
+        /// </summary>
+        public static object ExecuteScalar(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            return Execute(connectionString, commandType, commandText, commandParameters, command => command.ExecuteScalar());
+        }
+
+        private static object Execute(string connectionString, CommandType commandType, string commandText, SqlParameter[] commandParameters, Func<SqlCommand, object> run)
+        {
             using (SqlConnection connection = new SqlConnection(connectionString))
             using (SqlCommand command = new SqlCommand(commandText, connection))
             {
@@ -23,7 +36,7 @@ namespace Microsoft.ApplicationBlocks.Data
                 connection.Open();
                 try
                 {
-                    return command.ExecuteNonQuery();
+                    return run(command);
                 }
                 finally
                 {

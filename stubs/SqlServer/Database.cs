@@ -89,9 +89,11 @@ namespace SqlServerStandIn
                 case "spcpupdatenumerator":
                     string id = Text(parameters["@NumID"]);
                     result.Command = Update;
+                    // OUTPUT inserted.NumNum: the new value comes back from the same statement.
+                    result.Columns = new[] { new Column("NumNum", typeof(int)) };
                     if (Numerador.ContainsKey(id))
                     {
-                        Numerador[id]++;
+                        result.Rows.Add(new object[] { ++Numerador[id] });
                         result.Count = 1;
                     }
                     return result;
