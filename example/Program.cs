@@ -11,7 +11,7 @@ namespace Example
     {
         public static void Main(string[] args)
         {
-            // Dates are read day-first, as the library's users run it.
+            // Dates and amounts are shown as the library's users see them.
             CultureInfo.CurrentCulture = new CultureInfo("es-AR");
             BL_PagoFacil file = new BL_PagoFacil();
             file.Cargar(args[0]);
