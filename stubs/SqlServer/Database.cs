@@ -1,4 +1,4 @@
-// Part of the SQL Server stand-in: the tables of 003_QuadeRix/schema.sql held in memory, and its
+// Part of the SQL Server stand-in: the tables of QuadeRix/schema.sql held in memory, and its
 // five stored procedures, plus the parameter lookup that SqlCommandBuilder.DeriveParameters calls.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server, which cannot run on these machines: a console program that speaks
 // enough of the TDS protocol for System.Data.SqlClient to log in and call the five stored
-// procedures of 003_QuadeRix/schema.sql, which it runs on tables held in memory.
+// procedures of QuadeRix/schema.sql, which it runs on tables held in memory.
 // Usage: SqlServerStandIn PORT [CarID=CajID ...]   (CarID= alone gives a file with no cash desk)
 using System;
 using System.Threading;
