@@ -41,9 +41,7 @@ namespace PagoFacil_Business_Layer
 			Fecha = Dia + "/" + Mes + "/" + Ano;
 
 			// Adds 45 minutes; the date part is what ToShortDateString shows.
-			DateTime MyDate = DateTime.ParseExact(Fecha, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddHours(0.75);
-			
-			return MyDate;
+			return DateTime.ParseExact(Fecha, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddHours(0.75);
 		}
 
 		public int ConvertToInt32(string Cadena)

@@ -18,15 +18,13 @@ namespace QuadeRix
         /// </summary>
         public static int Update(string Id)
         {
-            int results = 0;
             string conn = ConfigurationManager.AppSettings.Get("ConnectionString").ToString();
             SqlParameter[] param = new SqlParameter[1];
             param[0] = new SqlParameter("@NumID", SqlDbType.Char, 3);
             param[0].Value = Id;
             // The procedure advances the numerator and gives back its new value in one statement, so
             // two saves at once never get the same number.
-            results = Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.StoredProcedure, "spCPUpdateNumerator", param));
-            return results;
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.StoredProcedure, "spCPUpdateNumerator", param));
         }
 
         public static int Retrieve(string Id)
